@@ -5,9 +5,8 @@ namespace BFLEXOCXLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// TypeLibType 16 marks this as hidden; the delegate matches RecvAttendAck for event sinks.
+    /// The delegate matches RecvAttendAck for event sinks.
     /// </summary>
-    [TypeLibType(((short)(16)))]
     [ComVisible(false)]
     public delegate void _IBFLexEvents_RecvAttendAckEventHandler([In] int dwMachine, [In] int ComProt, [In, MarshalAs(UnmanagedType.BStr)] string IPAddress, [In] BFLex_Command nCmd, [In] int Param1, [In] int Param2, [In] BFLex_ErrorNo nError);
 

@@ -267,6 +267,16 @@ namespace BFLEXOCXLib
     public class BFLexClass : IBFLex, BFLex, _IBFLexEvents_Event
     {
         /// <summary>
+        /// The runtime routes adds and removes to the event provider named by the
+        /// ComEventInterface attribute of _IBFLexEvents_Event.
+        /// </summary>
+        [method: System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern event _IBFLexEvents_RecvControlAckEventHandler RecvControlAck;
+
+        [method: System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern event _IBFLexEvents_RecvAttendAckEventHandler RecvAttendAck;
+
+        /// <summary>
         /// Each method is dispatched by its DispId, so each id must match the control's type
         /// library. An extern InternalCall body is supplied by the runtime's COM call path.
         /// </summary>

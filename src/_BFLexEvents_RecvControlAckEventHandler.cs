@@ -7,6 +7,5 @@ namespace BFLEXOCXLib
 	/// string.
 	/// </summary>
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void _IBFLexEvents_RecvControlAckEventHandler([In] int dwMachine, [In] int ComProt, [In] [MarshalAs(UnmanagedType.BStr)] string IPAddress, [In] BFLex_Command nCmd, [In] int Param1, [In] int Param2, [In] BFLex_ErrorNo nError);
 }
