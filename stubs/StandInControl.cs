@@ -70,8 +70,9 @@ namespace Stubs
 
         static bool At<T>(List<T> cache, int index, out T item)
         {
-            item = index >= 0 && index < cache.Count ? cache[index] : default(T);
-            return index >= 0 && index < cache.Count;
+            bool inside = index >= 0 && index < cache.Count;
+            item = inside ? cache[index] : default(T);
+            return inside;
         }
 
         bool Keep<K, V>(int machine, Dictionary<K, V> store, K key, V value)
