@@ -140,8 +140,9 @@ namespace BFLEXOCXLib
             System.Threading.Monitor.Enter(this); try
             {
                 // The count is taken before removal. Later, count <= 1 means the list held only
-                // the sink being removed.
-                int count = m_aEventSinkHelpers.Count;
+                // the sink being removed. With no list, before any add or after the last removal,
+                // the count is 0 and nothing is removed.
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
@@ -211,7 +212,7 @@ namespace BFLEXOCXLib
         {
             System.Threading.Monitor.Enter(this); try
             {
-                int count = m_aEventSinkHelpers.Count;
+                int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)
                 {
