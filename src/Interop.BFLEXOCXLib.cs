@@ -25,22 +25,14 @@ namespace BFLEXOCXLib
         /// When this sink has no handler for the event, the call returns without doing anything, so
         /// the event is dropped silently rather than raising an error back into the control.
         /// </summary>
-        public void RecvAttendAck(int a, int b, string c, BFLex_Command d, int e, int f, BFLex_ErrorNo g)
+        public void RecvAttendAck(int dwMachine, int ComProt, string IPAddress, BFLex_Command nCmd, int Param1, int Param2, BFLex_ErrorNo nError)
         {
-            if (m_RecvAttendAckDelegate != null) m_RecvAttendAckDelegate(a, b, c, d, e, f, g);
-            else
-            {
-                return;
-            }
+            if (m_RecvAttendAckDelegate != null) m_RecvAttendAckDelegate(dwMachine, ComProt, IPAddress, nCmd, Param1, Param2, nError);
         }
 
-        public void RecvControlAck(int a, int b, string c, BFLex_Command d, int e, int f, BFLex_ErrorNo g)
+        public void RecvControlAck(int dwMachine, int ComProt, string IPAddress, BFLex_Command nCmd, int Param1, int Param2, BFLex_ErrorNo nError)
         {
-            if (m_RecvControlAckDelegate != null) m_RecvControlAckDelegate(a, b, c, d, e, f, g);
-            else
-            {
-                return;
-            }
+            if (m_RecvControlAckDelegate != null) m_RecvControlAckDelegate(dwMachine, ComProt, IPAddress, nCmd, Param1, Param2, nError);
         }
         /// <summary>
         /// Only the event provider in this assembly creates sinks, and it sets the cookie and one
