@@ -68,7 +68,6 @@ namespace BFLEXOCXLib
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tmp = null;
             // The byte-array Guid constructor reads the first three fields in little-endian order,
             // so this array is not the same as the GUID's text form read left to right.
             System.Guid g_IID = new System.Guid(new byte[] {
@@ -91,8 +90,7 @@ namespace BFLEXOCXLib
             124});
             // If the container does not expose this interface, the call fails, and the add that
             // triggered it fails before any sink is advised.
-            m_ConnectionPointContainer.FindConnectionPoint(ref g_IID, out tmp);
-            m_ConnectionPoint = tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref g_IID, out m_ConnectionPoint);
             // Any earlier list is replaced here, so Init must not run while sinks are still
             // advised.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -113,11 +111,9 @@ namespace BFLEXOCXLib
                     Init();
                 }
                 _IBFLexEvents_SinkHelper helper = new _IBFLexEvents_SinkHelper();
-                int cookie = 0;
                 // The handler is assigned only after Advise returns. An event delivered in between
                 // finds a null delegate and is dropped by the sink.
-                m_ConnectionPoint.Advise(helper, out cookie);
-                helper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_RecvAttendAckDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             } finally { System.Threading.Monitor.Exit(this); }
@@ -144,7 +140,7 @@ namespace BFLEXOCXLib
                         (_IBFLexEvents_SinkHelper)m_aEventSinkHelpers[index];
                         // Delegate equality compares the target and the method, so a new delegate
                         // built over the same method and instance still matches.
-                        if (helper.m_RecvAttendAckDelegate != null && helper.m_RecvAttendAckDelegate.Equals((object)handler) != false)
+                        if (helper.m_RecvAttendAckDelegate != null && helper.m_RecvAttendAckDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
                             // The sink leaves the list before Unadvise is called. If Unadvise
@@ -188,9 +184,7 @@ namespace BFLEXOCXLib
                     Init();
                 }
                 _IBFLexEvents_SinkHelper helper = new _IBFLexEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(helper, out cookie);
-                helper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_RecvControlAckDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             } finally { System.Threading.Monitor.Exit(this); }
@@ -212,7 +206,7 @@ namespace BFLEXOCXLib
                     {
                         _IBFLexEvents_SinkHelper helper =
                         (_IBFLexEvents_SinkHelper)m_aEventSinkHelpers[index];
-                        if (helper.m_RecvControlAckDelegate != null && helper.m_RecvControlAckDelegate.Equals((object)handler) != false)
+                        if (helper.m_RecvControlAckDelegate != null && helper.m_RecvControlAckDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(helper.m_dwCookie);
