@@ -26,7 +26,7 @@ namespace BFLEXOCXLib
         /// </summary>
         private void Finalize()
         {
-            System.Threading.Monitor.Enter(this); try
+            lock (this)
             {
                 if (m_ConnectionPoint != null)
                 {
@@ -39,7 +39,7 @@ namespace BFLEXOCXLib
                     m_ConnectionPoint = null;
                     m_aEventSinkHelpers = null;
                 }
-            } finally { System.Threading.Monitor.Exit(this); }
+            }
         }
     }
 }

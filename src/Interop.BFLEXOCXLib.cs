@@ -104,7 +104,7 @@ namespace BFLEXOCXLib
         {
             // Adds and removes for both events lock the provider instance, so they serialize with
             // one another.
-            System.Threading.Monitor.Enter(this); try
+            lock (this)
             {
                 if (m_ConnectionPoint == null)
                 {
@@ -116,7 +116,7 @@ namespace BFLEXOCXLib
                 m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_RecvAttendAckDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
-            } finally { System.Threading.Monitor.Exit(this); }
+            }
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace BFLEXOCXLib
         /// </summary>
         public void remove_RecvAttendAck(_IBFLexEvents_RecvAttendAckEventHandler handler)
         {
-            System.Threading.Monitor.Enter(this); try
+            lock (this)
             {
                 // The count is taken before removal. Later, count <= 1 means the list held only
                 // the sink being removed. With no list, before any add or after the last removal,
@@ -168,7 +168,7 @@ namespace BFLEXOCXLib
                         if (index >= count) break;
                     }
                 }
-            } finally { System.Threading.Monitor.Exit(this); }
+            }
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace BFLEXOCXLib
         /// </summary>
         public void add_RecvControlAck(_IBFLexEvents_RecvControlAckEventHandler handler)
         {
-            System.Threading.Monitor.Enter(this); try
+            lock (this)
             {
                 if (m_ConnectionPoint == null)
                 {
@@ -187,7 +187,7 @@ namespace BFLEXOCXLib
                 m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_RecvControlAckDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
-            } finally { System.Threading.Monitor.Exit(this); }
+            }
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace BFLEXOCXLib
         /// </summary>
         public void remove_RecvControlAck(_IBFLexEvents_RecvControlAckEventHandler handler)
         {
-            System.Threading.Monitor.Enter(this); try
+            lock (this)
             {
                 int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -223,7 +223,7 @@ namespace BFLEXOCXLib
                         if (index >= count) break;
                     }
                 }
-            } finally { System.Threading.Monitor.Exit(this); }
+            }
         }
 
         /// <summary>
