@@ -68,26 +68,7 @@ namespace BFLEXOCXLib
         /// </summary>
         private void Init()
         {
-            // The byte-array Guid constructor reads the first three fields in little-endian order,
-            // so this array is not the same as the GUID's text form read left to right.
-            System.Guid g_IID = new System.Guid(new byte[] {
-            0xDE,
-            0xA5,
-            0xC0,
-            0xB7,
-            0x25,
-            0x19,
-            0x07,
-            0x45,
-            0xB3,
-            0x0E,
-            0xF6,
-            0xE0,
-            0x1B,
-            0x14,
-
-            132,
-            124});
+            System.Guid g_IID = typeof(_IBFLexEvents).GUID;
             // If the container does not expose this interface, the call fails, and the add that
             // triggered it fails before any sink is advised.
             m_ConnectionPointContainer.FindConnectionPoint(ref g_IID, out m_ConnectionPoint);
