@@ -5,11 +5,11 @@ namespace BFLEXOCXLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Dispatch interface of the COM control; TypeLibType 4160 marks it dual and dispatchable, so
+    /// Dispatch interface of the COM control; TypeLibType marks it dual and dispatchable, so
     /// calls bind by DispId, not by declaration order.
     /// </summary>
     [ComImport]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("B8543D57-BC46-4579-998F-907F56EA5520")]
     public interface IBFLex
     {

@@ -11,11 +11,11 @@ namespace BFLEXOCXLib
     public delegate void _IBFLexEvents_RecvAttendAckEventHandler([In] int dwMachine, [In] int ComProt, [In, MarshalAs(UnmanagedType.BStr)] string IPAddress, [In] BFLex_Command nCmd, [In] int Param1, [In] int Param2, [In] BFLex_ErrorNo nError);
 
     /// <summary>
-    /// InterfaceType 2 makes this a pure dispinterface; a sink must use these exact DispIds.
+    /// InterfaceIsIDispatch makes this a pure dispinterface; a sink must use these exact DispIds.
     /// </summary>
     [ComImport]
-    [TypeLibType(((short)(4096)))]
-    [InterfaceType(((short)(2)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("B7C0A5DE-1925-4507-B30E-F6E01B14847C")]
     public interface _IBFLexEvents
     {

@@ -224,12 +224,12 @@ namespace BFLEXOCXLib
 
     /// <summary>
     /// This is a COM-imported coclass. Calls go to the registered control with the GUID below, and
-    /// TypeLibType 2 is FCanCreate, which marks it as creatable. The source interface list is
+    /// TypeLibType FCanCreate marks it as creatable. The source interface list is
     /// null-separated and ends with a double null.
     /// </summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("21B958C6-728E-4769-A183-9DB3C3B47164")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)2)]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("BFLEXOCXLib._IBFLexEvents\0\0")]
     public class BFLexClass : IBFLex, BFLex, _IBFLexEvents_Event
